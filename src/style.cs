@@ -13,6 +13,10 @@ public enum style
 	red = 1,
 	green = 2,
 	purple = 3,
-	yellow = 4
+	yellow = 4,
+	circle = 5,
+	helix = 6,
+	line = 7,
+	quarter = 8
 	
 };
