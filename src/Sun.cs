@@ -638,6 +638,7 @@ public class Sun : MonoBehaviour
 										}						
 										if(Mathf.Abs(B2.Mass)>=Mathf.Abs(B.Mass))
 										{
+											B2.Mass += Mathf.Abs(B.Mass);
 											B.bodyHealth = 0;
 											B.Alive = false;
 										}
