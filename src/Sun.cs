@@ -626,6 +626,7 @@ public class Sun : MonoBehaviour
 										if(B2.isAsteroid && B.isAsteroid){
 											B.Mass += Mathf.Abs(B2.Mass);
 											B2.bodyHealth = 0;
+											B2.Alive = false;
 										}
 									}
 									else
