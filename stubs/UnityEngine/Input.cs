@@ -105,11 +105,13 @@ namespace UnityEngine
         public static string tooltip = string.Empty;
         internal static List<string> screen = new List<string>();
         static Rect? focus;
+        static bool used;
 
         internal static void Begin()
         {
             screen = new List<string>();
             tooltip = string.Empty;
+            used = false;
         }
 
         static Vector2 Pointer { get { return Event.current.mousePosition; } }
@@ -134,9 +136,10 @@ namespace UnityEngine
         public static void DrawTexture(Rect position, Texture image) { Draw("DrawTexture", position, Name(image), null); }
         public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { DrawTexture(position, image); }
 
+        // As in Unity, the first button under the press takes the event: later ones overlapping it don't fire.
         static bool Clicked(Rect position)
         {
-            return enabled && Input.GetMouseButtonDown(0) && position.Contains(Pointer);
+            return !used && (used = enabled && Input.GetMouseButtonDown(0) && position.Contains(Pointer));
         }
 
         public static bool Button(Rect position, string text) { Draw("Button", position, Quote(text), null); return Clicked(position); }
