@@ -609,6 +609,7 @@ public class Body : MonoBehaviour
         if(toDestroy != null)
         {
             parentSun.RemoveIcon(toDestroy);
+            Destroy(toDestroy);
         }
 
         if(this.name == "TinyBody(Clone)")
