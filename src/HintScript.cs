@@ -20,8 +20,7 @@ public class HintScript : MonoBehaviour {
         ControlScript = GameObject.Find("Control").GetComponent("Control") as Control;
         SelectedSun = ControlScript.SelectedSunComponent;
 
-        // The find name has no space here, unlike the "Main Camera" used elsewhere.
-        CameraObjectCameraScript = GameObject.Find("MainCamera").GetComponent("CameraScriptWithInspector") as CameraScriptWithInspector;
+        CameraObjectCameraScript = GameObject.Find("Main Camera").GetComponent("CameraScriptWithInspector") as CameraScriptWithInspector;
 
 	}
 	
