@@ -154,7 +154,8 @@ namespace UnityEngine
             }
             if (enabled && focus.Equals(position) && Input.typed != null)
             {
-                text += Input.typed;
+                // As in Unity, a backspace typed into the field deletes the character before it.
+                foreach (char c in Input.typed) text = c == '\b' ? text.Substring(0, System.Math.Max(0, text.Length - 1)) : text + c;
                 Input.typed = null;
             }
             Draw("TextField", position, Quote(text), null);
