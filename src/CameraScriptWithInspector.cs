@@ -118,8 +118,8 @@ public class CameraScriptWithInspector : MonoBehaviour {
         SelectedSun = SunGO;
         ControlComponent.SelectedSunGO = SunGO;
         ControlComponent.SelectedSunComponent = SunGO.GetComponent("Sun") as Sun;
-        // The Sun's Selected flag is only set to true here; it is never cleared on the sun being
-        // replaced.
+        // Only the new sun's flag is set here; Control.SelectNewSun, which calls this, clears the
+        // others'.
         ControlComponent.SelectedSunComponent.Selected = true;
         PlayerControl.SunComponent = SunGO.GetComponent("Sun") as Sun;
         PlayerControl.sun = SunGO;
@@ -225,7 +225,7 @@ public class CameraScriptWithInspector : MonoBehaviour {
 
 		// newS stays null if SunList is empty, in which case the newS.gameObject call throws.
 		if (newS != SunComponent)
-		    SelectNewSun(newS.gameObject);
+		    ControlComponent.SelectNewSun(newS.gameObject);
 		}
 
         // This decay has no time factor, so it depends on frame rate: each frame removes 15% of
