@@ -154,7 +154,7 @@ namespace UnityEngine
             }
             if (enabled && focus.Equals(position) && Input.typed != null)
             {
-                // As in Unity, a backspace typed into the field deletes the character before it.
+                // As in Unity, a backspace typed into the field deletes the last character.
                 foreach (char c in Input.typed) text = c == '\b' ? text.Substring(0, System.Math.Max(0, text.Length - 1)) : text + c;
                 Input.typed = null;
             }
