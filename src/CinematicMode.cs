@@ -79,9 +79,8 @@ public class CinematicMode : MonoBehaviour {
 	void ExitMode()
 	{
 		CinematicOn=false;
-		// Called once here, so it only starts the return home; LateUpdate continues it only if
-		// movingHome is set.
-		MainCam.ReturnHome();
+		// LateUpdate carries the camera home while movingHome is set.
+		MainCam.movingHome = true;
         TargetTick = 200;
         Debug.Log("Quit Cinematic");
 	}
