@@ -554,7 +554,7 @@ public class PlayerInteraction : MonoBehaviour
                     {
                         Debug.Log("!Here");
                         Debug.Log("Object Need Hit" + CameraObjectCameraScript.InspectionGO.name); //Object that you are looking at
-                        Debug.Log("Object Hit" + FireRayReturnGameobjectInspectorMode().name);//Object you currently hit
+                        Debug.Log("Object Hit" + FireRayReturnGameobjectInspectorMode());//Object you currently hit
                         // Pressing on the inspected object moves home to its x/z and ends
                         // inspection. Pressing elsewhere sets InspectingMoving, which clears when
                         // the right button is released.
