@@ -73,11 +73,7 @@ public class CameraTests
     static void Press(int button, Body body, float offset = 0)
     {
         Vector3 at = OnScreen(body.transform.position + Vector3.forward * offset);
-        Input.Point(at.x, at.y);
-        Input.Hold(button, true);
-        Play.Frames(1);
-        Input.Hold(button, false);
-        Play.Frames(1);
+        Play.Click(at.x, at.y, button);
     }
 
     [Fact]
