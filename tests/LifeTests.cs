@@ -1,0 +1,100 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Issue: the game scene's jobs 4 (life), 5 (milestones) and 6 (boosters), and the rules they rest on.
+public class LifeTests
+{
+    static readonly string[] FirstModel = { "Cactus", "PalmTree", "PineTree", "WoodlandTree", "PalmTree", "Mushroom" };
+
+    // The game after its intro (held Space ends it), the camera as high as the intro left it.
+    static Sun Game(int intro = 1)
+    {
+        Play.Start(2);
+        Play.Frames(intro);
+        Input.Hold(KeyCode.Space, true);
+        Play.Frames(1);
+        Input.Hold(KeyCode.Space, false);
+        return Play.Find<Sun>("Sun");
+    }
+
+    // A planet from the scene's planet prefab, given its mass after birth as if it had gathered
+    // dust (its orbital speed scaled with it), and people as if life had been started.
+    static Body Planet(Vector3 at, float mass, float people = 0)
+    {
+        var g = (GameObject)Object.Instantiate(Play.Find<PlayerInteraction>("Main Camera").body_Prefab, at, Quaternion.identity);
+        Play.Frames(2);
+        Body b = g.GetComponent<Body>();
+        b.Velocity *= mass / b.Mass;
+        b.Mass = mass;
+        if (people > 0)
+        {
+            b.SpawnLife = true;
+            b.MyLife.StageOfDevelopment = 1;
+            b.MyLife.Population = people;
+        }
+        return b;
+    }
+
+    static int Children(Body b, string name)
+    {
+        return Enumerable.Range(0, b.transform.GetChildCount()).Count(i => b.transform.GetChild(i).name == name);
+    }
+
+    [Fact]
+    public void StartLifeInInspectionGrowsPeopleTechYearsAndShowsThemOnTheHud()
+    {
+        Game(400);
+        Body planet = Planet(new Vector3(-600, 0, 1200), 300);
+        Play.Frames(1);
+        Assert.True(Play.Shows("\"Suitable for Life \\n (Right Click / Double Click Me)\""));
+        Vector3 at = Camera.main.WorldToScreenPoint(planet.transform.position);
+        Play.Click(at.x, at.y, 1);
+        Assert.True(Play.Shows("\"Civilization Type: 0\""));
+        Play.ClickOn("[StartLifeTexture]");
+        Assert.True(Play.Shows("\"Civilization Type: 1\""));
+        Assert.False(Play.Shows("[StartLifeTexture]"));
+        Play.ClickOn("[solarSysBack]");
+        Play.Frames(700);
+
+        Life life = planet.MyLife;
+        Assert.InRange(life.Population, 1, 600);
+        Assert.Equal(200, life.TechScore);
+        Assert.True(life.AgeYears >= 1);
+        Assert.True(Play.Shows("\"" + life.Population + "/ " + planet.Mass * 2 + "\""));
+        Assert.True(Play.Shows("\"" + life.Population + " / 1000\""));
+        Assert.True(Play.Shows("Label (1343, 1137, 960, 300) \"1\""));
+        Assert.True(Play.Shows("Label (600, 1137, 960, 300) \"200\""));
+        Assert.NotEmpty(life.ModelsOnPlanet);
+        Assert.All(life.ModelsOnPlanet.Cast<GameObject>(), m => Assert.StartsWith(FirstModel[(int)life.MyClimate], m.name));
+        int thumbs = Children(planet, "ThumbsUp(Clone)");
+        Assert.True(thumbs >= 1);
+        life.Population = life.PopTick + 1;
+        Play.Frames(1);
+        Assert.Equal(thumbs + 1, Children(planet, "ThumbsUp(Clone)"));
+        Assert.Equal(life.Population + 250, life.PopTick);
+        Assert.DoesNotContain(Play.Log, line => line.Contains("Exception"));
+    }
+
+    [Fact]
+    public void CollisionsAndTheSunAddTheDeadToTheDeathToll()
+    {
+        Sun sun = Game();
+        Body big = Planet(new Vector3(1500, 0, 0), 400, 800);
+        Body small = Planet(new Vector3(-1500, 0, 0), 300, 600);
+        Play.Frames(70);
+        Assert.Equal(2, sun.LifeCount);
+        small.transform.position = big.transform.position + new Vector3(10, 0, 0);
+        Play.Frames(3);
+        Assert.False(small.Alive);
+        Assert.Equal(300 + 600, sun.DeathToll);
+        Assert.InRange(big.MyLife.Population, 500, 503);
+        Assert.Equal(1, sun.LifeCount);
+        float left = big.MyLife.Population;
+        big.transform.position = new Vector3(100, 0, 0);
+        Play.Frames(2);
+        Assert.False(big.Alive);
+        Assert.InRange(sun.DeathToll, 900 + left, 901 + left);
+        Assert.Equal(0, sun.LifeCount);
+    }
+}
