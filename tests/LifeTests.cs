@@ -36,6 +36,13 @@ public class LifeTests
         return b;
     }
 
+    // Exactly n people that stay put: the population sits at its cap of twice the mass.
+    static void People(Body b, float n)
+    {
+        b.Mass = n / 2;
+        b.MyLife.Population = n;
+    }
+
     static int Children(Body b, string name)
     {
         return Enumerable.Range(0, b.transform.GetChildCount()).Count(i => b.transform.GetChild(i).name == name);
@@ -96,5 +103,48 @@ public class LifeTests
         Assert.False(big.Alive);
         Assert.InRange(sun.DeathToll, 900 + left, 901 + left);
         Assert.Equal(0, sun.LifeCount);
+    }
+
+    [Fact]
+    public void PopulationPast1000MovesTheRingOutToTheFirstCheckpoint()
+    {
+        Sun sun = Game();
+        Planet(new Vector3(-1000, 0, 0), 600, 1001);
+        Play.Frames(2);
+        Assert.True(Play.Shows("\"Area of Influence Increased!\""));
+        Assert.Contains(Play.Log, line => line.Contains("GrowDetonator(Clone) explodes"));
+        Play.Frames(90);
+        Assert.True(sun.MyRing.Distance > 5000);
+        Assert.True(sun.AtCheck1);
+        Assert.Equal(0, sun.MyRing.MoveTotal);
+        Assert.True(Play.Shows(sun.SolarPopulation + " / 2500\""));
+        Assert.True(Play.Shows("\"Population : " + sun.SolarPopulation + "/2500\""));
+        Assert.False(Play.Shows("/1000\""));
+    }
+
+    [Fact]
+    public void EachPopulationMilestoneMovesTheRingUntilItsCheckpoint()
+    {
+        Sun sun = Game();
+        Body planet = Planet(new Vector3(-1000, 0, 0), 500, 500);
+        Transform ring = sun.MyRing.transform;
+        float[] milestone = { 1000, 2500, 7500, 20000 }, checkpoint = { 5000, 10000, 24000, 32000 }, move = { 2000, 8000, 16000, 32000 };
+        for (int k = 0; k < 4; k++)
+        {
+            People(planet, milestone[k]);
+            ring.position = new Vector3(0, 0, checkpoint[k] - 1);
+            Play.Frames(1);
+            Assert.Equal(0, sun.MyRing.MoveTotal);
+            People(planet, milestone[k] + 1);
+            Play.Frames(1);
+            Assert.Equal(2 * move[k], sun.MyRing.MoveTotal);
+            Assert.False(new[] { sun.AtCheck1, sun.AtCheck2, sun.AtCheck3, sun.AtCheck4 }[k]);
+            ring.position = new Vector3(0, 0, checkpoint[k] + 1);
+            Play.Frames(1);
+            Assert.True(new[] { sun.AtCheck1, sun.AtCheck2, sun.AtCheck3, sun.AtCheck4 }[k]);
+            Assert.Equal(checkpoint[k], sun.MyRing.Minimum);
+            Assert.Equal(0, sun.MyRing.MoveTotal);
+        }
+        Assert.Equal(4, Play.Log.Count(line => line.Contains("GrowDetonator(Clone) explodes")));
     }
 }
