@@ -147,4 +147,26 @@ public class LifeTests
         }
         Assert.Equal(4, Play.Log.Count(line => line.Contains("GrowDetonator(Clone) explodes")));
     }
+
+    [Fact]
+    public void TechScoresByStageAndStagesAdvancePastTheirThresholdsUpToSix()
+    {
+        Game();
+        Life life = Planet(new Vector3(-1000, 0, 0), 300, 100).MyLife;
+        int[] award = { 200, 400, 800, 1600, 3200, 0 }, threshold = { 1000, 3000, 6000, 12000, 24000, 1000000 };
+        for (int stage = 1; stage <= 6; stage++)
+        {
+            life.StageOfDevelopment = stage;
+            life.TechScore = 0;
+            life.TechTick = 2;
+            Play.Frames(1);
+            Assert.Equal(award[stage - 1], life.TechScore);
+            life.TechScore = threshold[stage - 1];
+            Play.Frames(1);
+            Assert.Equal(stage, life.StageOfDevelopment);
+            life.TechScore++;
+            Play.Frames(1);
+            Assert.Equal(stage == 6 ? 6 : stage + 1, life.StageOfDevelopment);
+        }
+    }
 }
