@@ -169,4 +169,65 @@ public class LifeTests
             Assert.Equal(stage == 6 ? 6 : stage + 1, life.StageOfDevelopment);
         }
     }
+
+    [Fact]
+    public void BoosterTouchingALivingPlanetGrowsItAndIsSpent()
+    {
+        Sun sun = Game();
+        Body planet = Planet(new Vector3(-1000, 0, 0), 600, 1200);
+        for (int i = 0; i < 1000 && sun.BoosterList.Count == 0; i++) Play.Frames(1);
+        BoosterCloud booster = (BoosterCloud)sun.BoosterList[0];
+        Vector3 was = booster.transform.position;
+        Play.Frames(10);
+        Assert.Equal(was.magnitude, booster.transform.position.magnitude, 0);
+        Assert.True(Vector3.Distance(was, booster.transform.position) > 10);
+        int stage = planet.MyLife.StageOfDevelopment;
+        planet.transform.position = booster.transform.position;
+        Play.Frames(1);
+        Assert.Equal(750, planet.Mass);
+        Assert.Equal(1700, planet.MyLife.Population);
+        Assert.Equal(stage + 1, planet.MyLife.StageOfDevelopment);
+        Assert.False(booster.Alive);
+        Assert.Contains(Play.Log, line => line.Contains("BoosterBurst(Clone) explodes"));
+        Play.Frames(1);
+        Assert.Empty(sun.BoosterList);
+        Assert.True(booster == null);
+    }
+
+    [Fact]
+    public void BoostersComeOnePerThousandPeopleSkipEmptyPlanetsStopRaisingAtStageFiveAndExpire()
+    {
+        Sun sun = Game();
+        Body lived = Planet(new Vector3(-1000, 0, 0), 600, 1200);
+        Body empty = Planet(new Vector3(1000, 0, 0), 300);
+        for (int i = 0; i < 1000 && sun.BoosterList.Count == 0; i++) Play.Frames(1);
+        Play.Frames(300);
+        Assert.Single(sun.BoosterList);
+        BoosterCloud booster = (BoosterCloud)sun.BoosterList[0];
+
+        empty.transform.position = booster.transform.position;
+        Play.Frames(1);
+        Assert.True(booster.Alive);
+        Assert.Equal(0, empty.MyLife.Population);
+        Assert.Equal(0, empty.MyLife.StageOfDevelopment);
+        empty.transform.position = new Vector3(1000, 0, 0);
+
+        lived.MyLife.StageOfDevelopment = 5;
+        lived.transform.position = booster.transform.position;
+        float mass = lived.Mass;
+        Play.Frames(1);
+        Assert.Equal(Mathf.Round(mass * 1.25f), lived.Mass);
+        Assert.Equal(5, lived.MyLife.StageOfDevelopment);
+        Assert.False(booster.Alive);
+        Assert.DoesNotContain(Play.Log, line => line.Contains("BoosterBurst"));
+
+        People(lived, 2500);
+        for (int i = 0; i < 1000 && sun.BoosterList.Count < 2; i++) Play.Frames(1);
+        Assert.Equal(2, sun.BoosterList.Count);
+        BoosterCloud old = (BoosterCloud)sun.BoosterList[0];
+        old.LifeTime = 0;
+        Play.Frames(1);
+        Assert.True(old == null);
+        Assert.Single(sun.BoosterList);
+    }
 }
