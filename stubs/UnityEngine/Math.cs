@@ -244,7 +244,8 @@ namespace UnityEngine
     {
         static System.Random generator = new System.Random(1);
         internal static void Reseed() { generator = new System.Random(1); }
-        public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
+        // As in Unity, min is included and max left out; with max below min, the range runs from min down.
+        public static int Range(int min, int max) { return max == min ? min : max > min ? generator.Next(min, max) : generator.Next(max + 1, min + 1); }
         public static float Range(float min, float max) { return min + (float)(generator.Next(0, 16777217) / 16777216.0) * (max - min); }
     }
 }
