@@ -40,7 +40,7 @@ namespace UnityEngine
 
     public class MeshFilter : Component
     {
-        public Mesh sharedMesh;
+        internal Mesh sharedMesh;
         [NonSerialized] bool own;
         // As in Unity, reading mesh gives this object its own copy of the shared mesh.
         public Mesh mesh
@@ -57,7 +57,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public bool enabled = true;
-        public Material sharedMaterial;
+        internal Material sharedMaterial;
         [NonSerialized] bool own;
         // As in Unity, reading material gives this renderer its own copy of the shared material.
         public Material material
@@ -170,9 +170,9 @@ namespace UnityEngine
 
     public struct Ray
     {
-        public Vector3 origin, direction;
-        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-        public Vector3 GetPoint(float distance) { return origin + direction * distance; }
+        internal Vector3 origin, direction;
+        internal Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+        internal Vector3 GetPoint(float distance) { return origin + direction * distance; }
     }
 
     public struct RaycastHit
@@ -185,13 +185,13 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public Vector3 center;
+        internal Vector3 center;
         internal virtual float Hit(Ray ray) { return -1; }
     }
 
     public class SphereCollider : Collider
     {
-        public float radius = 0.5f;
+        internal float radius = 0.5f;
         internal override float Hit(Ray ray)
         {
             Vector3 s = transform.localScale;
@@ -208,7 +208,7 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
-        public Vector3 size = Vector3.one;
+        internal Vector3 size = Vector3.one;
         internal override float Hit(Ray ray)
         {
             // Slab test in world axes: the box follows position and scale (the game's boxes are unrotated).

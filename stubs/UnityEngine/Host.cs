@@ -10,7 +10,7 @@ using System.Reflection;
 namespace UnityEngine
 {
     // Drives the game as Unity's player loop does; the player program registers the scenes.
-    public static class Host
+    internal static class Host
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();

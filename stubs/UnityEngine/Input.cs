@@ -19,11 +19,11 @@ namespace UnityEngine
         internal static string typed;
 
         // The player's side: what the input script holds, moves and types.
-        public static void Hold(KeyCode key, bool down) { if (down) keys.Add(key); else keys.Remove(key); }
-        public static void Hold(int button, bool down) { buttons[button] = down; }
-        public static void Point(float x, float y) { pointer = new Vector3(x, y, 0); }
-        public static void Scroll(float delta) { scroll = delta; }
-        public static void Type(string text) { typed = text; }
+        internal static void Hold(KeyCode key, bool down) { if (down) keys.Add(key); else keys.Remove(key); }
+        internal static void Hold(int button, bool down) { buttons[button] = down; }
+        internal static void Point(float x, float y) { pointer = new Vector3(x, y, 0); }
+        internal static void Scroll(float delta) { scroll = delta; }
+        internal static void Type(string text) { typed = text; }
 
         internal static void EndFrame()
         {
@@ -63,7 +63,7 @@ namespace UnityEngine
         }
     }
 
-    public class UnityException : System.Exception
+    internal class UnityException : System.Exception
     {
         public UnityException(string message) : base(message) { }
     }

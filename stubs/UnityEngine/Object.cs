@@ -124,8 +124,6 @@ namespace UnityEngine
             Host.objects.Add(this);
         }
 
-        public GameObject gameObject { get { return this; } }
-
         internal Component Add(Component c)
         {
             c.gameObject = this;
@@ -137,7 +135,7 @@ namespace UnityEngine
         public Component AddComponent(string className) { return Add((Component)Activator.CreateInstance(Host.TypeNamed(className), true)); }
         public T AddComponent<T>() where T : Component, new() { return (T)Add(new T()); }
 
-        public Component GetComponent(Type type)
+        internal Component GetComponent(Type type)
         {
             foreach (Component c in components)
                 if (!c.destroyed && type.IsInstanceOfType(c)) return c;
@@ -171,7 +169,7 @@ namespace UnityEngine
         public override string name { get { return owner.name; } set { owner.name = value; } }
         public bool active { get { return owner.active; } set { owner.active = value; } }
 
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
+        internal Component GetComponent(Type type) { return owner.GetComponent(type); }
         public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
         public Component GetComponent(string type) { return owner.GetComponent(type); }
 
@@ -241,7 +239,6 @@ namespace UnityEngine
         public Vector3 eulerAngles
         {
             get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
         }
 
         public Vector3 TransformPoint(Vector3 p)
@@ -285,7 +282,6 @@ namespace UnityEngine
             Vector3 d = worldPosition - position;
             if (d.magnitude > 1e-5f) rotation = Quaternion.LookRotation(d);
         }
-        public void LookAt(Transform target) { LookAt(target.position); }
 
         public Transform Find(string name)
         {
