@@ -13,9 +13,8 @@ public class CameraTests
     // The game after its intro, skipped with Space once the camera has risen over the dust.
     static void Game(int introFrames = 400)
     {
-        Play.Start(2);
-        Play.Frames(introFrames);
-        Tap(KeyCode.Space);
+        Play.Game(introFrames);
+        Play.Frames(1);
     }
 
     // The intro skipped at once, the camera set at its home above the sun.
@@ -23,14 +22,6 @@ public class CameraTests
     {
         Game(60);
         Cam.position = View.HomePosition;
-    }
-
-    static void Tap(KeyCode key, int frames = 1)
-    {
-        Input.Hold(key, true);
-        Play.Frames(frames);
-        Input.Hold(key, false);
-        Play.Frames(1);
     }
 
     // How far the camera goes after an input, once its movement has settled.
@@ -80,14 +71,14 @@ public class CameraTests
     public void KeysWheelAndDragsMoveTheCameraAndBodiesShowTheirNames()
     {
         Game();
-        Assert.True(Moved(() => Tap(KeyCode.W, 10)).z > 100);
-        Assert.True(Moved(() => Tap(KeyCode.S, 10)).z < -100);
-        Assert.True(Moved(() => Tap(KeyCode.D, 10)).x > 100);
-        Assert.True(Moved(() => Tap(KeyCode.A, 10)).x < -100);
-        Assert.True(Moved(() => Tap(KeyCode.R, 5)).y < -100);
-        Assert.True(Moved(() => Tap(KeyCode.F, 5)).y > 100);
-        Assert.True(Moved(() => Tap(KeyCode.E, 5)).y < -100);
-        Assert.True(Moved(() => Tap(KeyCode.Q, 5)).y > 100);
+        Assert.True(Moved(() => Play.Tap(KeyCode.W, 10)).z > 100);
+        Assert.True(Moved(() => Play.Tap(KeyCode.S, 10)).z < -100);
+        Assert.True(Moved(() => Play.Tap(KeyCode.D, 10)).x > 100);
+        Assert.True(Moved(() => Play.Tap(KeyCode.A, 10)).x < -100);
+        Assert.True(Moved(() => Play.Tap(KeyCode.R, 5)).y < -100);
+        Assert.True(Moved(() => Play.Tap(KeyCode.F, 5)).y > 100);
+        Assert.True(Moved(() => Play.Tap(KeyCode.E, 5)).y < -100);
+        Assert.True(Moved(() => Play.Tap(KeyCode.Q, 5)).y > 100);
         Assert.True(Moved(() => Input.Scroll(0.1f)).y < -100);
         Assert.True(Moved(() => Input.Scroll(-0.1f)).y > 100);
         // The view follows the pointer: dragging it right moves the camera left.
@@ -120,7 +111,7 @@ public class CameraTests
 
         Play.ClickOn("TextField");
         Input.Type("-Prime");
-        Tap(KeyCode.Return);
+        Play.Tap(KeyCode.Return);
         string name = planet.UserName;
         Assert.EndsWith("-Prime", name);
         Assert.Contains("Label (0, 0, 1920, 300) \"" + name + "\"", Play.Screen());
@@ -175,7 +166,7 @@ public class CameraTests
     {
         QuickGame();
         CinematicMode cinematic = Play.Find<CinematicMode>("Main Camera");
-        Tap(KeyCode.RightControl);
+        Play.Tap(KeyCode.RightControl);
         Assert.True(cinematic.CinematicOn);
         Quaternion start = Cam.rotation;
         // The target tick runs down 100 a game second from 200: a new target every two.
@@ -215,14 +206,14 @@ public class CameraTests
         foreach (var (outward, back, side) in new[] { (KeyCode.D, KeyCode.A, -Vector3.left), (KeyCode.A, KeyCode.D, Vector3.left), (KeyCode.W, KeyCode.S, Vector3.forward), (KeyCode.S, KeyCode.W, -Vector3.forward) })
         {
             Cam.position = side * (300 * scale + 10) + Vector3.up * 2000;
-            Assert.InRange(Vector3.Dot(Moved(() => Tap(outward, 10)), side), -0.01f, 0.01f);
-            Assert.True(Vector3.Dot(Moved(() => Tap(back, 10)), side) < -100);
+            Assert.InRange(Vector3.Dot(Moved(() => Play.Tap(outward, 10)), side), -0.01f, 0.01f);
+            Assert.True(Vector3.Dot(Moved(() => Play.Tap(back, 10)), side) < -100);
         }
 
-        Tap(KeyCode.F, 60);
+        Play.Tap(KeyCode.F, 60);
         Assert.True(Cam.position.y >= 1098 * scale && Cam.position.y < 1098 * scale * 1.1f);
-        Assert.InRange(Moved(() => Tap(KeyCode.F, 10)).y, -0.01f, 0.01f);
-        Tap(KeyCode.R, 60);
+        Assert.InRange(Moved(() => Play.Tap(KeyCode.F, 10)).y, -0.01f, 0.01f);
+        Play.Tap(KeyCode.R, 60);
         Play.Frames(30);
         Assert.InRange(Cam.position.y, 95, 101);
     }
@@ -289,13 +280,13 @@ public class CameraTests
         GameObject second = (GameObject)UnityEngine.Object.Instantiate(Player.SunPrefab, new Vector3(2000, 0, 0), Quaternion.identity);
         Play.Frames(2);
         Assert.Equal(first, View.SelectedSun);
-        Tap(KeyCode.D, 40);
+        Play.Tap(KeyCode.D, 40);
         Play.Frames(30);
         Assert.True(Cam.position.x > 1000);
         Assert.Equal(second, View.SelectedSun);
         Assert.Equal(second, Player.GameControl.SelectedSunGO);
         Assert.True(Vector3.Distance(second.transform.position + View.HomeOffset, View.HomePosition) < 1);
-        Tap(KeyCode.A, 40);
+        Play.Tap(KeyCode.A, 40);
         Play.Frames(30);
         Assert.Equal(first, View.SelectedSun);
     }

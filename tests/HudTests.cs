@@ -13,20 +13,11 @@ public class HudTests
     // The game scene with the intro skipped, as holding Space does.
     static void Begin()
     {
-        Play.Start(2);
+        Play.Game(1);
         Play.Frames(1);
-        Tap(KeyCode.Space);
         hud = Play.Find<HUD>("Control");
         control = Play.Find<Control>("Control");
         sun = Play.Find<Sun>("Sun");
-    }
-
-    static void Tap(KeyCode key)
-    {
-        Input.Hold(key, true);
-        Play.Frames(1);
-        Input.Hold(key, false);
-        Play.Frames(1);
     }
 
     // A planet as Control spawns one, past its first frame (its birth resets the mass).
@@ -49,12 +40,12 @@ public class HudTests
         Play.ClickOn("[MuteOnTexture]");
         Assert.Equal(3, hud.BGMusic.volume + hud.WindSound.volume + hud.HUDSound.volume);
 
-        Tap(KeyCode.F10);
+        Play.Tap(KeyCode.F10);
         Assert.False(Play.Shows("[houseLogo]"));
         Play.Frames(1);
         Assert.True(Play.Shows("\"F10 to Re-Enable HUD\""));
         Play.Frames(20);
-        Tap(KeyCode.F10);
+        Play.Tap(KeyCode.F10);
         Assert.True(Play.Shows("[houseLogo]"));
 
         Input.Point(907, 45);
@@ -89,7 +80,7 @@ public class HudTests
         Assert.False(Play.Shows("[screenShotSnapLogo]"));
 
         Input.Hold(KeyCode.RightShift, true);
-        Tap(KeyCode.Z);
+        Play.Tap(KeyCode.Z);
         Input.Hold(KeyCode.RightShift, false);
         Assert.True(Play.Shows("\"Rapid Prototyping based on Constant Feedback\""));
 
@@ -106,11 +97,11 @@ public class HudTests
     public void HudIgnoresASecondF10WithinItsGuardAndASecondMenuWhileOneIsOpen()
     {
         Begin();
-        Tap(KeyCode.F10);
-        Tap(KeyCode.F10);
+        Play.Tap(KeyCode.F10);
+        Play.Tap(KeyCode.F10);
         Assert.False(hud.HudEnabled);
         Play.Frames(20);
-        Tap(KeyCode.F10);
+        Play.Tap(KeyCode.F10);
         Assert.True(hud.HudEnabled);
 
         Play.ClickOn("[houseLogo]");
@@ -127,11 +118,11 @@ public class HudTests
     public void QualityKeysStepTheLevelTheSunHidesItsPlanesOnFastAndControlRecommends()
     {
         Begin();
-        Tap(KeyCode.Minus);
-        Tap(KeyCode.Underscore);
+        Play.Tap(KeyCode.Minus);
+        Play.Tap(KeyCode.Underscore);
         Assert.Equal(QualityLevel.Fast, QualitySettings.currentLevel);
         Assert.False(sun.Distort.renderer.enabled || sun.MainPlane.renderer.enabled);
-        Tap(KeyCode.Equals);
+        Play.Tap(KeyCode.Equals);
         Assert.Equal(QualityLevel.Simple, QualitySettings.currentLevel);
         Assert.True(sun.Distort.renderer.enabled && sun.MainPlane.renderer.enabled);
         Assert.EndsWith("\"Recommendation : Press '+' to Increase Quality. Current Level : Simple\"", Hint(0.5f));
@@ -224,7 +215,7 @@ public class HudTests
     {
         Begin();
         Assert.True(Play.Shows("\"600\""));
-        Tap(KeyCode.RightAlt);
+        Play.Tap(KeyCode.RightAlt);
         Assert.Equal(0, Time.timeScale);
         Assert.True(Play.Shows("\"Would you like to keep playing in freemode or start from scratch?\""));
         Assert.True(Play.Shows("\"Planets with life\""));
@@ -253,12 +244,12 @@ public class HudTests
     public void EndOfRoundWindowFreeModeAndAPlanetNamedSuper()
     {
         Begin();
-        Tap(KeyCode.RightAlt);
+        Play.Tap(KeyCode.RightAlt);
         Play.ClickOn("Keep Playing in Freemode");
         Assert.True(control.FreeMode);
         Assert.Equal(0.2f, Time.timeScale);
         Assert.False(sun.Dying);
-        Tap(KeyCode.RightAlt);
+        Play.Tap(KeyCode.RightAlt);
         Assert.False(Play.Shows("Would you like"));
 
         Begin();

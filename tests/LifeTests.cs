@@ -10,11 +10,7 @@ public class LifeTests
     // The game after its intro (held Space ends it), the camera as high as the intro left it.
     static Sun Game(int intro = 1)
     {
-        Play.Start(2);
-        Play.Frames(intro);
-        Input.Hold(KeyCode.Space, true);
-        Play.Frames(1);
-        Input.Hold(KeyCode.Space, false);
+        Play.Game(intro);
         return Play.Find<Sun>("Sun");
     }
 

@@ -18,6 +18,25 @@ static class Play
         Host.Start(scene);
     }
 
+    // The game scene, its intro skipped by holding Space for a frame after the given frames.
+    public static void Game(int introFrames)
+    {
+        Start(2);
+        Frames(introFrames);
+        Input.Hold(KeyCode.Space, true);
+        Frames(1);
+        Input.Hold(KeyCode.Space, false);
+    }
+
+    // Holds a key for the given frames, then lets it go for one.
+    public static void Tap(KeyCode key, int frames = 1)
+    {
+        Input.Hold(key, true);
+        Frames(frames);
+        Input.Hold(key, false);
+        Frames(1);
+    }
+
     public static void Frames(int count)
     {
         for (int i = 0; i < count; i++) Host.Step();

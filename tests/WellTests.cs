@@ -13,11 +13,7 @@ public class WellTests
     // The game with the intro skipped and the camera where the intro's rise leaves it.
     void StartGame()
     {
-        Play.Start(2);
-        Play.Frames(2);
-        Input.Hold(KeyCode.Space, true);
-        Play.Frames(1);
-        Input.Hold(KeyCode.Space, false);
+        Play.Game(2);
         Camera.main.transform.position = new Vector3(0, 3000, 0);
         sun = Play.Find<Sun>("Sun");
         control = Play.Find<Control>("Control");
