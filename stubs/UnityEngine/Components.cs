@@ -194,8 +194,7 @@ namespace UnityEngine
         internal float radius = 0.5f;
         internal override float Hit(Ray ray)
         {
-            Vector3 s = transform.localScale;
-            for (Transform p = transform.parent; p != null; p = p.parent) s = Vector3.Scale(s, p.localScale);
+            Vector3 s = transform.lossyScale;
             float r = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
             Vector3 m = ray.origin - transform.TransformPoint(center);
             float b = Vector3.Dot(m, ray.direction), c = Vector3.Dot(m, m) - r * r;
@@ -212,9 +211,7 @@ namespace UnityEngine
         internal override float Hit(Ray ray)
         {
             // Slab test in world axes: the box follows position and scale (the game's boxes are unrotated).
-            Vector3 s = transform.localScale;
-            for (Transform p = transform.parent; p != null; p = p.parent) s = Vector3.Scale(s, p.localScale);
-            Vector3 c = transform.TransformPoint(center), half = Vector3.Scale(size, s) / 2;
+            Vector3 c = transform.TransformPoint(center), half = Vector3.Scale(size, transform.lossyScale) / 2;
             float near = 0, far = float.MaxValue;
             float[] o = { ray.origin.x - c.x, ray.origin.y - c.y, ray.origin.z - c.z };
             float[] d = { ray.direction.x, ray.direction.y, ray.direction.z };

@@ -219,7 +219,7 @@ namespace UnityEngine
             if (value != null) value.children.Add(this);
         }
 
-        Vector3 lossyScale
+        internal Vector3 lossyScale
         {
             get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
         }
