@@ -7,11 +7,6 @@ using Xunit;
 // the inspector or the caller in the game scene, then plays frames.
 public class ComponentTests
 {
-    static void Near(Vector3 expected, Vector3 actual, float tolerance = 0.01f)
-    {
-        Assert.True(Vector3.Distance(expected, actual) < tolerance, "expected " + expected + ", got " + actual);
-    }
-
     static float Angle(Vector3 a, Vector3 b)
     {
         return Mathf.Rad2Deg * (float)System.Math.Acos(Mathf.Clamp(Vector3.Dot(a.normalized, b.normalized), -1, 1));
@@ -31,10 +26,10 @@ public class ComponentTests
         CamLookAt look = Add<CamLookAt>("Look");
         look.transform.position = new Vector3(3, 2, -1);
         Play.Frames(1);
-        Near(-look.transform.position.normalized, look.transform.rotation * Vector3.forward);
+        Play.Near(-look.transform.position.normalized, look.transform.rotation * Vector3.forward);
         look.transform.position = new Vector3(-5, 1, 4);
         Play.Frames(1);
-        Near(-look.transform.position.normalized, look.transform.rotation * Vector3.forward);
+        Play.Near(-look.transform.position.normalized, look.transform.rotation * Vector3.forward);
     }
 
     [Fact]
@@ -46,7 +41,7 @@ public class ComponentTests
         moon.speed = 300;
         moon.transform.position = new Vector3(110, 0, 0);
         Play.Frames(1);
-        Near(new Vector3(110, 0, 0), moon.transform.position);
+        Play.Near(new Vector3(110, 0, 0), moon.transform.position);
         moon.up = true;
         var speeds = new List<float>();
         for (int i = 0; i < 5; i++)
@@ -73,8 +68,8 @@ public class ComponentTests
         Play.Frames(60);
         float seconds = 60 * Time.deltaTime;
         Quaternion expected = Quaternion.Euler(13, 0, 0) * Quaternion.Euler(0, 30 * seconds, 0);
-        Near(expected * Vector3.up, clouds.transform.rotation * Vector3.up);
-        Near(expected * Vector3.forward, clouds.transform.rotation * Vector3.forward);
+        Play.Near(expected * Vector3.up, clouds.transform.rotation * Vector3.up);
+        Play.Near(expected * Vector3.forward, clouds.transform.rotation * Vector3.forward);
     }
 
     [Fact]
@@ -204,11 +199,11 @@ public class ComponentTests
         Input.Point(1060, 400);
         Play.Frames(1);
         Assert.True(camera.GetComponent<PlayerInteraction>().orbit);
-        Near(Quaternion.Euler(20, 10, 0) * Vector3.forward, camera.rotation * Vector3.forward);
+        Play.Near(Quaternion.Euler(20, 10, 0) * Vector3.forward, camera.rotation * Vector3.forward);
         Input.Point(1060, -2000);
         Play.Frames(150);
-        Near(Quaternion.Euler(80, 10, 0) * Vector3.forward, camera.rotation * Vector3.forward);
-        Near(camera.rotation * Vector3.forward, (target - camera.position).normalized, 0.05f);
+        Play.Near(Quaternion.Euler(80, 10, 0) * Vector3.forward, camera.rotation * Vector3.forward);
+        Play.Near(camera.rotation * Vector3.forward, (target - camera.position).normalized, 0.05f);
         Input.Hold(1, false);
         Play.Frames(1);
         Assert.False(camera.GetComponent<PlayerInteraction>().orbit);
@@ -225,7 +220,7 @@ public class ComponentTests
         Input.Hold(1, true);
         Input.Point(1060, 600);
         Play.Frames(1);
-        Near(before * Vector3.forward, camera.rotation * Vector3.forward);
+        Play.Near(before * Vector3.forward, camera.rotation * Vector3.forward);
         Input.Hold(0, false);
         Play.Frames(1);
         Input.Hold(1, false);

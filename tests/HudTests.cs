@@ -21,12 +21,7 @@ public class HudTests
     }
 
     // A planet as Control spawns one, past its first frame (its birth resets the mass).
-    static Body Planet()
-    {
-        control.SpawnPlanet(sun);
-        Play.Frames(2);
-        return sun.bodiesList.Cast<Body>().Last(b => b.name == "GenericBody_Prefab(Clone)");
-    }
+    static Body Planet() { return Play.Planets(1).Last(); }
 
     static int Logged(string text) { return Play.Log.Count(l => l.Contains(text)); }
 

@@ -64,4 +64,24 @@ static class Play
     public static bool Shows(string text) { return GUI.screen.Any(i => i.Contains(text)); }
 
     public static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
+
+    // Planets as Control spawns them round the sun, past their first frame (birth resets the mass);
+    // all the sun's planets are returned, the new ones last.
+    public static Body[] Planets(int count)
+    {
+        Sun sun = Find<Sun>("Sun");
+        for (int i = 0; i < count; i++) Find<Control>("Control").SpawnPlanet(sun);
+        Frames(2);
+        return sun.bodiesList.Cast<Body>().Where(b => b.name == "GenericBody_Prefab(Clone)").ToArray();
+    }
+
+    public static void Near(float expected, float actual, float within = 0.01f)
+    {
+        Assert.InRange(actual, expected - within, expected + within);
+    }
+
+    public static void Near(Vector3 expected, Vector3 actual, float within = 0.01f)
+    {
+        Assert.True(Vector3.Distance(expected, actual) < within, "expected " + expected + ", got " + actual);
+    }
 }
