@@ -234,8 +234,7 @@ public static class Scenes
         RingScript ringScript = Art(ring.AddComponent<RingScript>());
         ring.AddComponent<ParticleAnimator>();
         ringScript.Thresholder = ring;
-        ringScript.DarkPlane = Shape("DarkPlane", Plane(), sun.transform);
-        ringScript.DarkPlane.transform.localScale = Vector3.one * 5;
+        ringScript.DarkPlane = Shape("DarkPlane", Plane(), sun.transform, 5);
 
         GameObject smoke = Make("Smoke Trail", sun.transform);
         smoke.AddComponent<ParticleEmitter>();
@@ -244,9 +243,7 @@ public static class Scenes
         s.Light.AddComponent<Light>();
         Shape("SunPlacePlane", Plane(), sun.transform).GetComponent<Renderer>().enabled = false;
         Shape("DistortionPlane 1", Plane(), sun.transform);
-        GameObject well = Shape("GravityWellPlane", Plane(), sun.transform);
-        well.transform.localScale = Vector3.one * 1.7f;
-        well.AddComponent<GravityWell>();
+        Shape("GravityWellPlane", Plane(), sun.transform, 1.7f).AddComponent<GravityWell>();
         return sun;
     }
 }
