@@ -11,13 +11,14 @@ public class BigTextDisplay : MonoBehaviour
 	public float LifeSpan = 1;
 	public string MyText = "";
 	private float tick = 0;
+	private float lastRealTime;
 	private bool Growing = true;
 	public GUISkin GS;
 	public bool TS = false;
 	
 	// Use this for initialization
 	void Start () {
-	
+	lastRealTime = Time.realtimeSinceStartup;
 	
 	
 	}
@@ -39,9 +40,11 @@ public class BigTextDisplay : MonoBehaviour
 	
 	if(TS == true)
 	{
-		// Dividing by timeScale undoes the slowed game clock so the fade runs in real seconds.
-		if(Growing)tick+= Time.deltaTime/Time.timeScale;
-		else tick-= Time.deltaTime/Time.timeScale;
+		// The real time since the last frame, so the fade runs in real seconds, paused or not.
+		float realDelta = Time.realtimeSinceStartup - lastRealTime;
+		lastRealTime = Time.realtimeSinceStartup;
+		if(Growing)tick+= realDelta;
+		else tick-= realDelta;
 		
 	
 		if(tick > LifeSpan) Growing = false;

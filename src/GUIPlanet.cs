@@ -24,6 +24,7 @@ public class GUIPlanet : MonoBehaviour {
 	{
 		BodyToRepresent = BODY;
 		DrawRect = DRAWRECT;
+		Icon = TEX;
 		MySun = SUN;
 	}
 	

@@ -65,11 +65,11 @@ public class GameProgression : MonoBehaviour {
 
             }
 
-            if (CameraScript.Inspecting == false)
+            if (CameraScript.Inspecting == false && Time.timeScale != 0)
             {
                 // The intro clock advances by real time divided by five, so 11 units of
                 // GameTimeMinusPauses is roughly 55 seconds; dividing by timeScale undoes slow
-                // motion, and the clock stops while inspecting.
+                // motion, and the clock stops while inspecting or paused.
                 GameTimeMinusPauses +=  Time.deltaTime / Time.timeScale / 5;
             }
             if (GameTimeMinusPauses > 11)
@@ -120,7 +120,9 @@ public class GameProgression : MonoBehaviour {
         // This color is set after the label has been drawn, so it takes effect on the next OnGUI
         // pass.
         GUI.color = new Color(0.5f, 0.5f, 0.5f, _alpha);
-        FadeText();
+        // One fade step a frame: OnGUI also runs for layout and input events.
+        if (Event.current.type == EventType.Repaint)
+            FadeText();
     }
     /// <summary>
     /// The alpha oscillates: it fades toward 1 until above 0.98, then toward 0 at double speed

@@ -436,7 +436,8 @@ public class HUD : MonoBehaviour
 	{
 		if(KeyTime>0)
 		{
-			KeyTime-=Time.deltaTime;	
+			// GameTimerf still holds the real time of the last frame.
+			KeyTime-=Time.realtimeSinceStartup - GameTimerf;	
 		}
 		
 		if(Time.timeScale!=0)
@@ -555,8 +556,8 @@ public class HUD : MonoBehaviour
 	{
 		// OnGUI runs several times per frame (layout, repaint, input), and GetKeyDown stays true
 		// for the whole frame. Setting KeyTime to 1 and requiring it below 0.95 stops a single F10
-		// press from toggling the HUD twice. KeyTime only decreases in LateUpdate, so it uses
-		// scaled time.
+		// press from toggling the HUD twice. KeyTime decreases in LateUpdate by real time, so it
+		// runs out while time is paused too.
 		if(Input.GetKeyDown(KeyCode.F10) && KeyTime<0.95f)
 		{
 			if(HudEnabled)
@@ -1189,7 +1190,7 @@ public class HUD : MonoBehaviour
 					// TextField returns the edited text on every OnGUI event, so the planet name
 					// is written back as the user types.
 					InspectionBody.UserName = GUI.TextField(NamePlanetText,InspectionBody.UserName);
-					if(Input.GetKeyDown(KeyCode.Return))
+					if(Input.GetKeyDown(KeyCode.Return) && Event.current.type == EventType.Repaint)
 					{
 						BigMessage(InspectionBody.UserName,1,true,10);
 					}
@@ -1305,10 +1306,11 @@ public class HUD : MonoBehaviour
 				GUI.Box(AchievementRect, "ACHIEVEMENT");
 				GUI.DrawTexture(AchievementPictureRect, AchievementImage);
 				GUI.Label(AchievementTextRect, AchievementText);
-				// The tick drops on every OnGUI event, not once per frame, and uses scaled
-				// deltaTime. With a start of 300 and a rate of 100 per second, the banner lasts at
-				// most 3 scaled seconds. While time is paused it never counts down.
-				AchievementTick-=100*Time.deltaTime;
+				// The tick drops once a frame, on the repaint event, and uses scaled deltaTime.
+				// With a start of 300 and a rate of 100 per second, the banner lasts 3 scaled
+				// seconds. While time is paused it never counts down.
+				if(Event.current.type == EventType.Repaint)
+					AchievementTick-=100*Time.deltaTime;
 				if(AchievementTick < 0)
 				{
 					AchievementOn = false;
@@ -1329,8 +1331,8 @@ public class HUD : MonoBehaviour
 					
 					// Dividing by the time scale turns the remaining game seconds into real
 					// seconds at the current speed. For example, 120 / 0.2 = 600 and 120 / 0.075 =
-					// 1600.
-					GUI.Label(SupernovaTextRect, string.Empty + Mathf.Round(TimeLeft/Time.timeScale));
+					// 1600. While a menu pauses time, the usual 0.2 is used.
+					GUI.Label(SupernovaTextRect, string.Empty + Mathf.Round(TimeLeft/(Time.timeScale == 0 ? 0.2f : Time.timeScale)));
 					GUI.Label(PopulationTextRect, PlayerControl.SunComponent.SolarPopulation + " / " + PlayerControl.SunComponent.CurrentMilestone);
 					GUI.Label(LifePlanetTextRect, string.Empty + PlayerControl.SunComponent.LifeCount);
 					GUI.Label(TechTextRect, string.Empty + PlayerControl.SunComponent.SolarTechScore);
@@ -1351,12 +1353,15 @@ public class HUD : MonoBehaviour
 				PlayerControl.CinematicMode=true;
 				PlayerControl.CameraObjectCameraScript.MyCinematicMode.CinematicOn = true;
 			}
+		}
 			// The end-of-round screen opens only while TimeLeft is strictly between -1 and 1, and
-			// only outside free mode. Both end buttons set TimeLeft to -1, which falls outside
-			// this strict range.
+			// only outside free mode, whether the HUD is shown or not. Both end buttons set
+			// TimeLeft to -1, but once time runs again LateUpdate recomputes it; after the burn
+			// the sun is dying, so the message is not sent again.
 			if(TimeLeft > -1 && TimeLeft < 1 && PlayerControl.GameControl.FreeMode == false)
 			{
-				if(Time.timeScale != 0)
+				// Only in a frame in which game time passed: the first, before the panel pauses it.
+				if(Time.deltaTime != 0 && !PlayerControl.SunComponent.Dying)
 				{
 					HudEnabled = true;
 					BigMessage("The Sun is about to go SuperNova!",1,false,10);
@@ -1427,7 +1432,6 @@ public class HUD : MonoBehaviour
 					}
 				}
 			}
-		}	
 	}
 	
 	public void TriggerAchievement(string AchievementTEXT)

@@ -11,11 +11,13 @@ public class SmallTextDisplay : MonoBehaviour
     public string MyText = string.Empty;
     public float LifeSpan = 1.0f;
     private float tick;
+    private float lastRealTime;
     private bool Growing = true;
     public GUISkin GS;
     public bool TS; //Time Scale or no time scale
     void Start()
     {
+        lastRealTime = Time.realtimeSinceStartup;
     }
     public void Initialize(Rect Position, float Time, string Text, bool ScaleForDeltaTime)
     {
@@ -34,15 +36,17 @@ public class SmallTextDisplay : MonoBehaviour
     {
         if (TS)
         {
+            // The real time since the last frame, so the fade keeps real-time pace under slow
+            // motion and while paused.
+            float realDelta = Time.realtimeSinceStartup - lastRealTime;
+            lastRealTime = Time.realtimeSinceStartup;
             if (Growing == true)
             {
-                // Dividing by timeScale undoes scaling, so the fade keeps real-time pace under
-                // slow motion.
-                tick += Time.deltaTime / Time.timeScale;
+                tick += realDelta;
             }
             else
             {
-                tick -= Time.deltaTime / Time.timeScale;
+                tick -= realDelta;
             }
             if (tick > LifeSpan)
             {

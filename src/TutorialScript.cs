@@ -240,11 +240,13 @@ public class TutorialScript : MonoBehaviour {
 					}
 					break;
 
-				//win screen
+				//win screen, until a click
 				case 9:
 					GUI.Label( new Rect(50,50,2000,2000), tut10);
-					TutorialOn = false;
-					tutorialDisable = false;
+					if (Input.GetMouseButtonDown(0)){
+						TutorialOn = false;
+						tutorialDisable = false;
+					}
 					break;
 			}
 		}

@@ -335,5 +335,11 @@ public class ComponentTests
         Assert.Equal(7, tutorial.tutorialText);
         Assert.True(Play.Shows("[tut8]"));
         Assert.Equal(7, ding.plays);
+        // The win screen stays until a click.
+        tutorial.tutorialText = 9;
+        Play.Frames(2);
+        Assert.True(Play.Shows("[tut10]"));
+        Play.Click(960, 600);
+        Assert.False(tutorial.TutorialOn);
     }
 }

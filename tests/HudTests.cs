@@ -99,7 +99,15 @@ public class HudTests
         Play.Tap(KeyCode.F10);
         Assert.True(hud.HudEnabled);
 
+        Play.Frames(20);
         Play.ClickOn("[houseLogo]");
+        // While the menu pauses time, the guard and F10's message run out in real time.
+        Play.Tap(KeyCode.F10);
+        Assert.False(hud.HudEnabled);
+        Play.Frames(250);
+        Assert.False(Play.Shows("F10 to Re-Enable HUD"));
+        Play.Tap(KeyCode.F10);
+        Assert.True(hud.HudEnabled);
         Play.ClickOn("[statLogo]");
         Play.ClickOn("[camLogo]");
         Assert.False(Play.Shows("\"STATISTICS\"") || Play.Shows("[screenShotSnapLogo]"));
@@ -247,12 +255,19 @@ public class HudTests
         Play.Tap(KeyCode.RightAlt);
         Assert.False(Play.Shows("Would you like"));
 
+        // The window opens with the HUD hidden too, and warns once; after the burn, never again.
         Begin();
+        Play.Tap(KeyCode.F10);
         Time.timeSinceLevelLoad = 118.9f;
         Play.Frames(2);
         Assert.False(Play.Shows("Would you like"));
         Play.Frames(60);
         Assert.True(Play.Shows("Would you like"));
+        Assert.True(hud.HudEnabled);
+        Assert.Equal(2, Play.Screen().Count(l => l.Contains("about to go SuperNova")));
+        Play.ClickOn("Say Goodbye...Watch it burn");
+        Play.Frames(60);
+        Assert.False(Play.Shows("about to go SuperNova"));
 
         Begin();
         Planet().UserName = "_SUPER";

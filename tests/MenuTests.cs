@@ -69,6 +69,11 @@ public class MenuTests
         Play.Start(2);
         Play.Frames(2);
         Assert.True(Play.Shows("\"This is your sun.\""));
+        // A menu's pause stops the intro's clock; the message fades meanwhile, in real time.
+        Play.ClickOn("[houseLogo]");
+        Play.Frames(300);
+        Assert.False(Play.Shows("\"This is your sun.\""));
+        Play.ClickOn("\"Resume\"");
         Play.Frames(300);
         Assert.True(Play.Shows("\"This is your solar system.\""));
         Assert.True(Play.Shows("\"(Press Spacebar to skip.)\""));

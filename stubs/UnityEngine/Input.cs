@@ -72,7 +72,11 @@ namespace UnityEngine
     {
         public static Event current { get { return new Event(); } }
         public Vector2 mousePosition { get { return new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y); } }
+        // The one OnGUI pass a frame here is the repaint, which also takes the frame's input.
+        public EventType type { get { return EventType.Repaint; } }
     }
+
+    public enum EventType { Repaint }
 
     public enum ScaleMode { StretchToFill }
 
