@@ -95,9 +95,9 @@ public class CameraScript : MonoBehaviour {
 				{
 				PlayerControl.orbit = false;
 				}
-		// Below height 20 the camera is pushed up along its own up axis, which lands it near y=1
+		// Below height 1 the camera is pushed up along its own up axis, which lands it near y=1
 		// only when it is not rotated.
-		if(transform.position.y<20)
+		if(transform.position.y<1)
 			transform.Translate(0,-transform.position.y+1,0,Space.Self);
 			}
 

@@ -497,14 +497,12 @@ public class CameraScriptWithInspector : MonoBehaviour {
 
     public void InspectTarget(Body b)
 	{
-		// Home is moved above the clicked body at the current height, so leaving inspection
-		// returns there.
-		HomePosition = new Vector3(b.transform.position.x, transform.position.y, b.transform.position.z);
-
-		// Bodies with this clone name are not inspected, though HomePosition has already been
-		// moved above them.
+		// Bodies with this clone name are not inspected, and home stays where it was.
 		if (b.name!="TinyBody(Clone)") //fixes rock body inspect 
 		{
+			// Home is moved above the clicked body at the current height, so leaving inspection
+			// returns there.
+			HomePosition = new Vector3(b.transform.position.x, transform.position.y, b.transform.position.z);
 			hudScript.OverviewButtonClickedb=true;
 			InspectionGO = b.gameObject;
 			InspectZoomAmount = 2;

@@ -62,10 +62,8 @@ public class CinematicMode : MonoBehaviour {
                 ZoomSpeed = Random.Range(-100, 100);
                 break;
             case 2:
-                // The exclusive upper bound together with Count - 1 means the last body is never
-                // chosen, and a list with one body fails on Range(0,0) returning 0 only by chance
-                // of the bounds.
-                Body RandomTarget = GameControl.SelectedSunComponent.bodiesList[Random.Range(0, GameControl.SelectedSunComponent.bodiesList.Count - 1)] as Body;
+                // The int Range excludes Count, so any body of the list may be chosen.
+                Body RandomTarget = GameControl.SelectedSunComponent.bodiesList[Random.Range(0, GameControl.SelectedSunComponent.bodiesList.Count)] as Body;
                 LookAtVector = RandomTarget.transform.position;
                 ZoomSpeed = Random.Range(-100, 100);
                 break;

@@ -245,7 +245,7 @@ public class PlayerInteraction : MonoBehaviour
                 {
                     // Instantiated objects get "(Clone)" appended by Unity. Only clones of a
                     // prefab with exactly this name count as bodies here.
-                    if (FireRayReturnGameobject().name == "GenericBody_Prefab(Clone)")
+                    if (FireRayReturnGameobject() != null && FireRayReturnGameobject().name == "GenericBody_Prefab(Clone)")
                     {
                         CameraObjectCameraScript.InspectTarget(FireRayReturnGameobject().GetComponent("Body") as Body);
                     }
@@ -288,7 +288,7 @@ public class PlayerInteraction : MonoBehaviour
                 CameraObjectCameraScript.MyCinematicMode.CinematicOn = false;
             }
             //Logic for locking and inspecting onto a body, SHIFT AND MIDDLE MOUSE.
-            if (Input.GetMouseButtonDown(2) && FireRayReturnGameobject().name == "GenericBody_Prefab(Clone)")
+            if (Input.GetMouseButtonDown(2) && FireRayReturnGameobject() != null && FireRayReturnGameobject().name == "GenericBody_Prefab(Clone)")
             {
 
                 // Middle press over a body toggles its Locked flag. Shift+left below does the
@@ -305,7 +305,7 @@ public class PlayerInteraction : MonoBehaviour
                     body.Locked = true;
                 }
             }
-            if (Input.GetMouseButtonDown(0) && Input.GetKey(KeyCode.LeftShift) && FireRayReturnGameobject().name == "GenericBody_Prefab(Clone)")
+            if (Input.GetMouseButtonDown(0) && Input.GetKey(KeyCode.LeftShift) && FireRayReturnGameobject() != null && FireRayReturnGameobject().name == "GenericBody_Prefab(Clone)")
             {
 
                 Body body = FireRayReturnGameobject().GetComponent("Body") as Body;
@@ -553,14 +553,14 @@ public class PlayerInteraction : MonoBehaviour
                     if (!Input.GetMouseButtonDown(0))
                     {
                         Debug.Log("!Here");
-                        Debug.Log("Object Need Hit" + CameraObjectCameraScript.InspectionGO.name); //Object that you are looking at
+                        Debug.Log("Object Need Hit" + CameraObjectCameraScript.InspectionGO); //Object that you are looking at
                         Debug.Log("Object Hit" + FireRayReturnGameobjectInspectorMode());//Object you currently hit
                         // Pressing on the inspected object moves home to its x/z and ends
                         // inspection. Pressing elsewhere sets InspectingMoving, which clears when
                         // the right button is released.
                         if (FireRayReturnGameobjectInspectorMode() == CameraObjectCameraScript.InspectionGO)
                         {
-                            Debug.Log("Object Hit" + FireRayReturnGameobjectInspectorMode().ToString());
+                            Debug.Log("Object Hit" + FireRayReturnGameobjectInspectorMode());
                             CameraObjectCameraScript.HomePosition.x = CameraObjectCameraScript.InspectionTarget.x;
                             CameraObjectCameraScript.HomePosition.z = CameraObjectCameraScript.InspectionTarget.z;
                             CameraObjectCameraScript.InspectionGO = null;

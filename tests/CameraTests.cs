@@ -258,6 +258,13 @@ public class CameraTests
             Drag(1, y, -100);
             Assert.Equal(75, (yaw - Cam.eulerAngles.y + 360) % 360, 1.0);
         }
+        // Over the sky a middle click, a double click and a shift click find no body.
+        Play.Click(960, 1100, 2);
+        Play.Click(960, 1100);
+        Play.Click(960, 1100);
+        Input.Hold(KeyCode.LeftShift, true);
+        Play.Click(960, 1100);
+        Input.Hold(KeyCode.LeftShift, false);
         Assert.DoesNotContain(Play.Log, line => line.Contains("Exception"));
         float scale = planet.transform.localScale.x;
         Input.Scroll(1);
@@ -270,6 +277,10 @@ public class CameraTests
         }
         Play.Frames(30);
         Assert.Equal(20 * scale, Vector3.Distance(Cam.position, planet.transform.position), 1.0);
+        // A right click over the sky while the camera goes home.
+        Play.ClickOn("[solarSysBack]");
+        Play.Click(960, 1100, 1);
+        Assert.DoesNotContain(Play.Log, line => line.Contains("Exception"));
     }
 
     [Fact]

@@ -230,6 +230,10 @@ public class ComponentTests
         Vector3 target = GameObject.Find("CursorCube").transform.position;
         Assert.Equal(1, camera.position.y, 2);
         Assert.Equal(20, Vector3.Distance(new Vector3(camera.position.x, 0, camera.position.z), target), 0);
+        // Raised 30 degrees, the camera keeps its height of about 10 over the cursor.
+        Input.Point(1060, 300);
+        Play.Frames(150);
+        Assert.Equal(10, camera.position.y, 0);
     }
 
     [Fact]
