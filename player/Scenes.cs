@@ -127,7 +127,7 @@ public static class Scenes
         atmosphere.AddComponent<EllipsoidParticleEmitter>().emit = false;
         Host.Template(planet);
 
-        GameObject dust = BodyPrefab("TinyBody", 10, false);
+        GameObject dust = BodyPrefab("TinyBody", 10, true);
         dust.GetComponent<Body>().GBPrefab = planet;
         GameObject smoke = Make("Smoke Trail", dust.transform);
         smoke.AddComponent<ParticleEmitter>();

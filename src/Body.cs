@@ -70,9 +70,8 @@ public class Body : MonoBehaviour
     {
         #region Collider Search
 
-        // The literal lacks the closing parenthesis of a clone name, so this only matches an
-        // object named exactly that way.
-        if (this.name == "TinyBody(Clone")
+        // Clones of the tiny body prefab switch their collider off.
+        if (this.name == "TinyBody(Clone)")
         {
             Debug.Log ("Searching for Collider...");
             try
@@ -80,7 +79,7 @@ public class Body : MonoBehaviour
                 // A missing collider makes the next line throw, and the catch turns that into a
                 // log entry instead of stopping Start.
                 SphereCollider MyCollider = this.gameObject.GetComponent("SphereCollider") as SphereCollider;
-                MyCollider.active = false;
+                MyCollider.enabled = false;
             }
             catch
             {
@@ -583,7 +582,7 @@ public class Body : MonoBehaviour
     /// </summary>
     public void OnDeath()
     {
-        if(this.gameObject.name == "GasPlanet_Prefab")
+        if(this.gameObject.name == "GasPlanet_Prefab" && !HUDScript.RedDeath)
         {
 
             HUDScript.TriggerAchievement("Red Death");
@@ -772,7 +771,7 @@ public class Body : MonoBehaviour
         }
     }
     
-    public void SmoothFloat(float f1, float f2, float speed)
+    public void SmoothFloat(ref float f1, float f2, float speed)
     {
         if(f1 < f2)
         {

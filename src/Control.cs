@@ -96,8 +96,8 @@ public class Control : MonoBehaviour {
 			DeltaTimeList.RemoveAt(0);
 		}
 		
-		// deltaAverage is never reset, so each frame's sum adds to the previous average before
-		// dividing; the value lags rather than being a plain mean.
+		// The mean frame time of the last 60 frames.
+		deltaAverage = 0;
 		foreach(float f in DeltaTimeList)
 		{
 			deltaAverage += f;

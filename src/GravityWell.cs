@@ -63,10 +63,11 @@ public class GravityWell : MonoBehaviour {
                     {
                         VertDeformDirection = this.transform.TransformPoint(Verts[i]) - Cursor.transform.position;
                         VertDeformDirection.Normalize();
-                        // Each vertex is pushed toward the cursor by 1 over its distance, so a
-                        // vertex 2 units away moves 0.5 per frame and a vertex at the cursor
-                        // position divides by zero.
-                        Verts[i] -= VertDeformDirection * (1 / Vector3.Distance(this.transform.TransformPoint(Verts[i]), Cursor.transform.position));
+                        // Each vertex is pushed toward the cursor, along the plane's own axes, by 1
+                        // over its distance, so a vertex 2 units away moves 0.5 per frame; a step
+                        // never carries it past the cursor.
+                        Verts[i] -= this.transform.InverseTransformDirection(VertDeformDirection) * Mathf.Min(1 / Vector3.Distance(this.transform.TransformPoint(Verts[i]), Cursor.transform.position),
+                            Vector3.Distance(Verts[i], this.transform.InverseTransformPoint(Cursor.transform.position)));
                     }
                 deformamount++;
             }

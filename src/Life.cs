@@ -93,8 +93,8 @@ public class Life : MonoBehaviour {
                 Population = MyBody.Mass *2;
             }
                 // Tech points are awarded every 2 units, which at timeScale 1 means every 0.4
-                // seconds; multiplying by timeScale makes this follow game speed.
-                TechTick += Time.deltaTime * Time.timeScale * 5;
+                // seconds; the scaled deltaTime makes this follow game speed.
+                TechTick += Time.deltaTime * 5;
                 if (TechTick > 2)
                 {
                     TechTick = 0;

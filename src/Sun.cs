@@ -280,7 +280,7 @@ public class Sun : MonoBehaviour
 			{
 				try
 				{
-					B.AtmosphereEffect.renderer.enabled = false;
+					B.AtmosphereEffect.renderer.enabled = true;
 				}
 				catch{}
 				 if(B.name == "TinyBody(Clone)"){

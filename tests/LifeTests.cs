@@ -62,12 +62,12 @@ public class LifeTests
 
         Life life = planet.MyLife;
         Assert.InRange(life.Population, 1, 600);
-        Assert.Equal(200, life.TechScore);
+        Assert.Equal(1000, life.TechScore);
         Assert.True(life.AgeYears >= 1);
         Assert.True(Play.Shows("\"" + life.Population + "/ " + planet.Mass * 2 + "\""));
         Assert.True(Play.Shows("\"" + life.Population + " / 1000\""));
         Assert.True(Play.Shows("Label (1343, 1137, 960, 300) \"1\""));
-        Assert.True(Play.Shows("Label (600, 1137, 960, 300) \"200\""));
+        Assert.True(Play.Shows("Label (600, 1137, 960, 300) \"1000\""));
         Assert.NotEmpty(life.ModelsOnPlanet);
         Assert.All(life.ModelsOnPlanet.Cast<GameObject>(), m => Assert.StartsWith(FirstModel[(int)life.MyClimate], m.name));
         int thumbs = Children(planet, "ThumbsUp(Clone)");

@@ -63,9 +63,13 @@ public class WellTests
         Body free = dust[0], locked = dust[1];
         locked.Locked = true;
         Transform plane = GameObject.Find("GravityWellPlane").transform;
+        // Turned a quarter about its normal, the plane still dents toward the cursor.
+        plane.rotation = Quaternion.Euler(0, 90, 0);
         Mesh well = plane.GetComponent<MeshFilter>().mesh;
         Vector3 cursor = player.CursorCube.transform.position;
         float spread = Spread(plane, well.vertices, cursor);
+        int nearest = Enumerable.Range(0, well.vertices.Length).OrderBy(i => Vector3.Distance(plane.TransformPoint(well.vertices[i]), cursor)).First();
+        float gap = Vector3.Distance(plane.TransformPoint(well.vertices[nearest]), cursor);
         int waves = Play.Log.Count(l => l.Contains("CubeHeatWave explodes"));
 
         Input.Hold(0, true);
@@ -77,6 +81,7 @@ public class WellTests
         Assert.True(Vector3.Distance(locked.transform.position, cursor) > 300);
         Assert.Equal(waves + 30, Play.Log.Count(l => l.Contains("CubeHeatWave explodes")));
         Assert.True(Spread(plane, well.vertices, cursor) < spread);
+        Assert.True(Vector3.Distance(plane.TransformPoint(well.vertices[nearest]), cursor) < gap * 0.9f);
 
         Point(new Vector3(2600, 0, 0));
         Play.Frames(1);
