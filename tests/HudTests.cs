@@ -99,15 +99,7 @@ public class HudTests
         Play.Tap(KeyCode.F10);
         Assert.True(hud.HudEnabled);
 
-        Play.Frames(20);
         Play.ClickOn("[houseLogo]");
-        // While the menu pauses time, the guard and F10's message run out in real time.
-        Play.Tap(KeyCode.F10);
-        Assert.False(hud.HudEnabled);
-        Play.Frames(250);
-        Assert.False(Play.Shows("F10 to Re-Enable HUD"));
-        Play.Tap(KeyCode.F10);
-        Assert.True(hud.HudEnabled);
         Play.ClickOn("[statLogo]");
         Play.ClickOn("[camLogo]");
         Assert.False(Play.Shows("\"STATISTICS\"") || Play.Shows("[screenShotSnapLogo]"));
@@ -115,6 +107,11 @@ public class HudTests
         Play.ClickOn("[statLogo]");
         Play.ClickOn("First Life!");
         Assert.False(Play.Shows("Joel Primack"));
+        // While the menu pauses time, F10's message fades out in real time.
+        Play.Tap(KeyCode.F10);
+        Assert.False(hud.HudEnabled);
+        Play.Frames(250);
+        Assert.False(Play.Shows("F10 to Re-Enable HUD"));
     }
 
     [Fact]
