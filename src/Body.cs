@@ -600,7 +600,7 @@ public class Body : MonoBehaviour
             parentSun.LifeCount--;
             parentSun.DeathToll += Mathf.RoundToInt(MyLife.Population);
         }
-        GUIPlanet toDestroy = (GUIPlanet)this.GetComponent("GUIPlanet") as GUIPlanet;
+        GUIPlanet toDestroy = this.GetComponent("GUIPlanet") as GUIPlanet;
 
 
 

@@ -146,7 +146,7 @@ public class Control : MonoBehaviour {
 		TimeToUpdatePopGraph += 2;
 		// Population is divided by 100 and truncated to int before being used as a screen y
 		// coordinate, e.g. 12345 becomes 123.
-		HUDLink.AddPopGraphNode(HUDLink.PlayerControl.CameraObjectCameraScript.camera.ScreenToWorldPoint(new Vector3(Time.timeSinceLevelLoad, (int)SelectedSunComponent.SolarPopulation/100)));
+		HUDLink.AddPopGraphNode(HUDLink.PlayerControl.CameraObjectCameraScript.camera.ScreenToWorldPoint(new Vector3(Time.timeSinceLevelLoad, SelectedSunComponent.SolarPopulation/100)));
 		
 		}
 		// Falls back to the object named "Sun" when the selected sun is destroyed; throws if none

@@ -20,7 +20,7 @@ public class ShipScript : MonoBehaviour {
         // Done in Update because OrbitingBody may not be set yet when Start runs; the offset is
         // half the body's x scale along each axis.
         this.transform.position = OrbitingBody.transform.position + Vector3.one * OrbitingBody.transform.localScale.x / 2.0f;
-        this.transform.RotateAround(OrbitingBody.transform.position, Vector3.up, (float)UnityEngine.Random.Range(1,361));
+        this.transform.RotateAround(OrbitingBody.transform.position, Vector3.up, UnityEngine.Random.Range(1,361));
         JustBorn = false;
         }
         this.transform.RotateAround(OrbitingBody.transform.position, Vector3.left, 200f * Time.deltaTime);

@@ -265,7 +265,7 @@ public class Sun : MonoBehaviour
 				}
 				catch{}
 				 if(B.name == "TinyBody(Clone)"){
-					GameObject TinyBodyGo = ((GameObject)((Transform)B.transform.FindChild("Smoke Trail")).gameObject);
+					GameObject TinyBodyGo = B.transform.FindChild("Smoke Trail").gameObject;
 					ParticleRenderer PR = (ParticleRenderer)TinyBodyGo.GetComponent("ParticleRenderer");
 					PR.enabled = false;
 					
@@ -284,7 +284,7 @@ public class Sun : MonoBehaviour
 				}
 				catch{}
 				 if(B.name == "TinyBody(Clone)"){
-					GameObject TinyBodyGo = ((GameObject)((Transform)B.transform.FindChild("Smoke Trail")).gameObject);
+					GameObject TinyBodyGo = B.transform.FindChild("Smoke Trail").gameObject;
 					ParticleRenderer PR = (ParticleRenderer)TinyBodyGo.GetComponent("ParticleRenderer");
 					PR.enabled = true;
 				}
@@ -496,9 +496,9 @@ public class Sun : MonoBehaviour
 		Position = gameObject.transform.position; // unused
 		// Lerp factor equals timeScale: at 1 the sun snaps to targetScale, at 0.1 it closes 10% of
 		// the gap per frame.
-		transform.localScale = Vector3.Lerp(transform.localScale, targetScale, (1)*Time.timeScale); //smoothly scale our planet to target scale
-		((ParticleEmitter)((Transform)transform.Find("Smoke Trail")).transform.particleEmitter).maxSize = transform.localScale.x; // Changing sun visual scale over time to adapt to tech progression and bodies consumed.
-		((ParticleEmitter)((Transform)sunParticle).transform.particleEmitter).maxSize = transform.localScale.x;
+		transform.localScale = Vector3.Lerp(transform.localScale, targetScale, Time.timeScale); //smoothly scale our planet to target scale
+		transform.Find("Smoke Trail").particleEmitter.maxSize = transform.localScale.x; // Changing sun visual scale over time to adapt to tech progression and bodies consumed.
+		sunParticle.particleEmitter.maxSize = transform.localScale.x;
 		
 		//return total population and total tech level
 		SolarPopulation = 0;
