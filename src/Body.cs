@@ -184,7 +184,7 @@ public class Body : MonoBehaviour
         // and then dies.
         if(this.name == "TinyBody(Clone)" &&  Mass > 50f)
         {
-                GameObject g = (GameObject)Instantiate(GBPrefab, this.transform.position, Quaternion.identity);
+                Instantiate(GBPrefab, this.transform.position, Quaternion.identity);
                 Alive = false;
 
                 if(PlayerControl.CameraObjectCameraScript.firstplanet)
@@ -790,7 +790,6 @@ public class Body : MonoBehaviour
 
     public void ReevaluateColor(Color c, float mass)
     {
-        Color A = this.renderer.material.color;
         HSBColor ColorA = new HSBColor(this.renderer.material.color);
         HSBColor ColorB = new HSBColor(c);
         // Averaging hues does not wrap, so red near 0 and red near 1 average to a mid-range hue.

@@ -180,8 +180,7 @@ public class Control : MonoBehaviour {
 	/// </summary>
 	public void SpawnLifeAsteroid(Sun s, Vector3 position)
 	{
-	GameObject clone = gameObject;
-	clone = (GameObject) Instantiate(asteroid, s.transform.position+position, transform.rotation);
+	GameObject clone = (GameObject) Instantiate(asteroid, s.transform.position+position, transform.rotation);
 	Body cur = clone.GetComponent("Body") as Body;
 	cur.Velocity = LifeAsteroidVelocity;
 	cur.parentSun = s;
@@ -189,8 +188,7 @@ public class Control : MonoBehaviour {
 	
 	public void SpawnAsteroid(Sun s, float zdistance)
 	{
-	GameObject clone = gameObject;
-	clone = (GameObject) Instantiate(TinyBody, s.transform.position+new Vector3(0,0,-zdistance), transform.rotation);
+	GameObject clone = (GameObject) Instantiate(TinyBody, s.transform.position+new Vector3(0,0,-zdistance), transform.rotation);
 	Body cur = clone.GetComponent("Body") as Body;
 	cur.Velocity = new Vector3 (0,0,0);
 	cur.parentSun = s;
@@ -200,9 +198,8 @@ public class Control : MonoBehaviour {
 	
 	public void SpawnPlanet(Sun S)
 	{
-		GameObject clone = gameObject;
 		// Spawns at a fixed world position, not relative to the sun S.
-		clone = (GameObject) Instantiate(BodyRand, PlanetVector3, transform.rotation);
+		GameObject clone = (GameObject) Instantiate(BodyRand, PlanetVector3, transform.rotation);
 		Body cur = clone.GetComponent("Body") as Body;
 		cur.Velocity = TempBody2Vector3;
 		cur.parentSun = S;

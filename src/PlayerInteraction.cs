@@ -469,7 +469,6 @@ public class PlayerInteraction : MonoBehaviour
                                     {
 
                                         GameObject SunInstance = (GameObject)Instantiate(SunPrefab, PlacementPosition, Quaternion.identity);
-                                        Sun SunScript = SunInstance.GetComponent("Sun") as Sun;
 
                                         // The new sun is selected before the camera is sent home.
                                         GameControl.SelectNewSun(SunInstance);
@@ -622,6 +621,6 @@ public class PlayerInteraction : MonoBehaviour
     public void MakeNewBody()
     {
         // Spawns at the cursor cube, which sits at the origin when the last ray missed.
-        GameObject BodyObject = (GameObject)Instantiate(body_Prefab, CursorCube.transform.position, Quaternion.identity);
+        Instantiate(body_Prefab, CursorCube.transform.position, Quaternion.identity);
     }
 }

@@ -310,9 +310,7 @@ public class Sun : MonoBehaviour
 			foreach(Body B in bodiesList){
 				foreach(BoosterCloud BC in BoosterList){
 					if(B.name == "GenericBody_Prefab(Clone)"){
-						Vector3 V1 = B.transform.position;
-						Vector3 V2 = B.transform.localScale;
-						if(bodyCollision(V1, V2.x/2, BC.transform.position, 200f))
+						if(bodyCollision(B.transform.position, B.transform.localScale.x/2, BC.transform.position, 200f))
 						{
 							Debug.Log("TR = " + B.TRComponent.material);
 							// Boosters only affect populated planets. Each cloud is spent once, on
@@ -681,7 +679,7 @@ public class Sun : MonoBehaviour
 							{
 								if(B.name=="GenericBody_Prefab(Clone)" && B.MyLife.Population > 0)
 								{
-									GameObject TDGO = (GameObject)Instantiate(ThumbsDown, B.transform.position, Quaternion.identity);
+									Instantiate(ThumbsDown, B.transform.position, Quaternion.identity);
 								}
 								B.Alive=false;
 							}

@@ -202,7 +202,6 @@ public class TutorialScript : MonoBehaviour {
 						tutorialDisable = true;
 						// Safe to index 1 because Count > 1 was just checked.
 						Body planet = (Body)SunComponent.bodiesList[1];
-						float mass = planet.Mass;
 						// x and z are swapped, so a planet at (100, 0, 300) spawns the chunk at
 						// (300, 0, 100).
 						GameObject newObject2 = (GameObject)Instantiate(ChunkPrefab, new Vector3(planet.transform.position.z, 0.0f, planet.transform.position.x), Quaternion.identity);
