@@ -329,9 +329,9 @@ public class CameraScriptWithInspector : MonoBehaviour {
             //zoom here
             if (zoomDistance > 0)
             {
-                Vector3 Midpoint = transform.position - CursorCube.transform.position;
-                Midpoint.Normalize();
-                transform.position += Midpoint * -(zoomDistance / 20);
+                Vector3 Direction = transform.position - CursorCube.transform.position;
+                Direction.Normalize();
+                transform.position += Direction * -(zoomDistance / 20);
             }
 
             if (zoomDistance < 0)

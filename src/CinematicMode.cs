@@ -33,12 +33,12 @@ public class CinematicMode : MonoBehaviour {
             rotation = Quaternion.LookRotation(LookAtVector - transform.position);
             transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 
-            Vector3 Midpoint = transform.position - LookAtVector;
-            Midpoint.Normalize();
+            Vector3 Direction = transform.position - LookAtVector;
+            Direction.Normalize();
             // Only moves along the line to the target while more than 1000 units away; a negative
             // ZoomSpeed moves away and is not bounded.
             if (Vector3.Distance(transform.position, LookAtVector) > 1000)
-                transform.position -= Midpoint*Time.deltaTime*ZoomSpeed;
+                transform.position -= Direction*Time.deltaTime*ZoomSpeed;
              // At 100 per second, 200 ticks means a new target about every two seconds.
              TargetTick-=100*Time.deltaTime;
              if (TargetTick < 0)

@@ -34,8 +34,8 @@ public class GUIPlanet : MonoBehaviour {
 	// Falls back to the red planet icon from the warehouse if none was assigned.
 	if(Icon == null)
 	{
-	MaterialWarehouse playerBody = GameObject.Find("MaterialWarehouse_Prefab").GetComponent("MaterialWarehouse") as MaterialWarehouse;
-	Icon = playerBody.PlanetIconRed;
+	MaterialWarehouse warehouse = GameObject.Find("MaterialWarehouse_Prefab").GetComponent("MaterialWarehouse") as MaterialWarehouse;
+	Icon = warehouse.PlanetIconRed;
 	}
 	
 	

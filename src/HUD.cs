@@ -279,7 +279,7 @@ public class HUD : MonoBehaviour
 		public int SelectedAchievment;
 		
 		public bool FirstUpdate=true;
-		private bool FirstUpdate5=true;
+		private bool FirstLateUpdate=true;
 		private bool LaunchSatb;
 		private float UpdateLauncherf;
 		
@@ -467,10 +467,10 @@ public class HUD : MonoBehaviour
 		}
 		
 		//	If resolution is different for full screen, change it
-		if(FirstUpdate5)
+		if(FirstLateUpdate)
 		{
 			ChangeResolution();
-			FirstUpdate5 = false;
+			FirstLateUpdate = false;
 		}
 		// Tracking the last known fullscreen state means the rects are rebuilt once per change
 		// instead of every frame.
@@ -521,9 +521,9 @@ public class HUD : MonoBehaviour
 		{
 			bool LifeExists = false;
 			
-			foreach(Sun Suny in PlayerControl.GameControl.SunList)
+			foreach(Sun S in PlayerControl.GameControl.SunList)
 			{
-				foreach(Body B in Suny.bodiesList)
+				foreach(Body B in S.bodiesList)
 				{
 					// Only instances of the generic body prefab count, matched by the "(Clone)"
 					// name Unity gives to instantiated copies. Life counts once StageOfDevelopment
@@ -1299,7 +1299,7 @@ public class HUD : MonoBehaviour
 			}	
 			// The current skin is saved so the achievement banner's skin does not leak into the
 			// controls drawn after it.
-			GUISkin temp=GUI.skin;
+			GUISkin SavedSkin=GUI.skin;
 			if(AchievementOn)
 			{
 				GUI.skin = AchievementSkin;
@@ -1315,7 +1315,7 @@ public class HUD : MonoBehaviour
 				{
 					AchievementOn = false;
 				}
-				GUI.skin=temp;
+				GUI.skin=SavedSkin;
 			}
 			
 			if(!cameraScript.Inspecting)

@@ -352,16 +352,16 @@ public class Life : MonoBehaviour {
         {
             if (MyBody.Alive)
             {
-                foreach (GameObject Temp in ModelsOnPlanet)
+                foreach (GameObject Model in ModelsOnPlanet)
                 {
 
                     // IndexOf runs a linear search per model, making this loop quadratic in the
                     // model count.
-                    int Count = ModelsOnPlanet.IndexOf(Temp);
+                    int Index = ModelsOnPlanet.IndexOf(Model);
 
                     // Scales are reset to their spawn values every frame, which undoes any scaling
                     // applied elsewhere.
-                    Temp.transform.localScale = (Vector3)ModelsScale[Count];
+                    Model.transform.localScale = (Vector3)ModelsScale[Index];
 
                 }
             }

@@ -479,20 +479,20 @@ public class PlayerInteraction : MonoBehaviour
                         }
                         else
                         {
-                            bool GENERALFIRERANGE = false;
+                            bool CursorInRing = false;
                             foreach (Sun _sun in GameControl.SunList) // does mouse point cross any sun
                             {
                                 // Gravity cursor is on if the cursor lies inside any sun's ring
                                 // distance. The first match ends the search.
                                 if (Vector3.Distance(CursorCube.transform.position, _sun.transform.position) < _sun.MyRing.Distance)
                                 {
-                                    GENERALFIRERANGE = true;
+                                    CursorInRing = true;
                                     break;
                                 }
                                 else
-                                    GENERALFIRERANGE = false;
+                                    CursorInRing = false;
                             }
-                            if (GENERALFIRERANGE)
+                            if (CursorInRing)
                             {
                                 MouseMassOn = true;
                                 CubeLightLight.range = 2000;
@@ -540,7 +540,7 @@ public class PlayerInteraction : MonoBehaviour
         #region Right Controll and MiddleMouse Click
         if (RightMouseDown)
         {
-            bool SubCaught = false;
+            bool BodyPicked = false;
             // Only on the press frame: while inspecting it either leaves or moves the inspection;
             // otherwise it picks a body near the cursor.
             if (Input.GetMouseButtonDown(1))
@@ -586,7 +586,7 @@ public class PlayerInteraction : MonoBehaviour
                                 if (Vector3.Distance(CursorCubeBody.transform.position, _body.transform.position) < (_body.transform.localScale.x + 100))//their radius
                                 {
                                     CameraObjectCameraScript.InspectTarget(_body);
-                                    SubCaught = true;
+                                    BodyPicked = true;
                                 }
                             }
                         }
@@ -594,7 +594,7 @@ public class PlayerInteraction : MonoBehaviour
             }
 
             // True only on a press frame that picked a body, which skips panning for that frame.
-            if (!SubCaught)
+            if (!BodyPicked)
             {
                 CameraObjectCameraScript.TargetMovePosition.x = -(Input.GetAxis("Mouse X") * 4 * (CameraObjectCameraScript.transform.position.y / 30));
                 CameraObjectCameraScript.TargetMovePosition.z = -(Input.GetAxis("Mouse Y") * 4 * (CameraObjectCameraScript.transform.position.y / 30));

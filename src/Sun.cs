@@ -327,10 +327,10 @@ public class Sun : MonoBehaviour
 									// thumbs-up appear only when it rises.
 									if (B.MyLife.StageOfDevelopment != 5) {
 										B.MyLife.StageOfDevelopment +=1;
-										GameObject GMGO = (GameObject)Instantiate(BC.DeathDet,BC.transform.position, Quaternion.identity);
-										Detonator DetScript = (Detonator) GMGO.GetComponent("Detonator");
+										GameObject DeathDetGO = (GameObject)Instantiate(BC.DeathDet,BC.transform.position, Quaternion.identity);
+										Detonator DetScript = (Detonator) DeathDetGO.GetComponent("Detonator");
 										DetScript.Explode();
-										Instantiate(ThumbsUp,GMGO.transform.position,Quaternion.identity);
+										Instantiate(ThumbsUp,DeathDetGO.transform.position,Quaternion.identity);
 									}
 									BC.Alive = false;
 								}

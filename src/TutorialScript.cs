@@ -204,9 +204,9 @@ public class TutorialScript : MonoBehaviour {
 						Body planet = (Body)SunComponent.bodiesList[1];
 						// x and z are swapped, so a planet at (100, 0, 300) spawns the chunk at
 						// (300, 0, 100).
-						GameObject newObject2 = (GameObject)Instantiate(ChunkPrefab, new Vector3(planet.transform.position.z, 0.0f, planet.transform.position.x), Quaternion.identity);
-						Body newObjectBody = newObject2.GetComponent("Body") as Body;
-						newObjectBody.StyleSet = true;
+						GameObject chunk = (GameObject)Instantiate(ChunkPrefab, new Vector3(planet.transform.position.z, 0.0f, planet.transform.position.x), Quaternion.identity);
+						Body chunkBody = chunk.GetComponent("Body") as Body;
+						chunkBody.StyleSet = true;
 						tutorialText = 7;
 					}
 					break;
