@@ -24,7 +24,7 @@ public class RingScript : MonoBehaviour {
 
         Color[] ParticleColors = PA.colorAnimation;
 
-        for(int i = 0; i < 5; i++)
+        for(int i = 0; i < ParticleColors.Length; i++)
         {
             if(i == 0 || i == 4)
             {

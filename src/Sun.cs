@@ -487,7 +487,7 @@ public class Sun : MonoBehaviour
 				TinyTempGO = (GameObject)TinyList[TinyList.Count-1];
 				PATemp = (ParticleAnimator) MyRing.gameObject.GetComponent("ParticleAnimator"); // This method assigns a randomly generated color for their inital state - vanilla color hue shift over time.
 				// Index 0..4 picks one of the first five animator colours.
-				TinyTempGO.renderer.material.SetColor("_Color", PATemp.colorAnimation[UnityEngine.Random.Range(0,5)]);
+				TinyTempGO.renderer.material.SetColor("_Color", PATemp.colorAnimation[UnityEngine.Random.Range(0,PATemp.colorAnimation.Length)]);
 			}
 		}
 		transform.RotateAround(Vector3.zero,Vector3.up,0.03f*Time.deltaTime); // Rotate sun about world.
