@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue: the game scene's camera, inspection, locking and cinematic mode.
+// The game scene's camera, inspection, locking and cinematic mode.
 public class CameraTests
 {
     static Transform Cam { get { return Camera.main.transform; } }

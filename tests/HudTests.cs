@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue: the game scene's HUD, quality, achievements, end of the round and controller.
+// The game scene's HUD, quality, achievements, end of the round and controller.
 public class HudTests
 {
     static HUD hud;

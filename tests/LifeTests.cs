@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue: the game scene's jobs 4 (life), 5 (milestones) and 6 (boosters), and the rules they rest on.
+// The game scene's life, milestones and boosters, and the rules they rest on.
 public class LifeTests
 {
     static readonly string[] FirstModel = { "Cactus", "PalmTree", "PineTree", "WoodlandTree", "PalmTree", "Mushroom" };

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 4: boot, the title menu, the loader and the start of the game.
+// Boot, the title menu, the loader and the start of the game.
 public class MenuTests
 {
     [Fact]
