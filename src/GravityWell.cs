@@ -83,7 +83,7 @@ public class GravityWell : MonoBehaviour {
                     // Every frame while the sun is selected, each vertex closes 5% of the
                     // remaining gap to its rest position, so deformation decays even while the
                     // mouse is held.
-                    Verts[i] = Vector3.Lerp(Verts[i], DefaultVerts[i], 0.049999997f);//return to default verts eventually
+                    Verts[i] = Vector3.Lerp(Verts[i], DefaultVerts[i], 0.05f);//return to default verts eventually
                 }
             
            
